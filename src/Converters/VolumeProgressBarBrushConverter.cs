@@ -94,13 +94,13 @@ namespace SpExec.Controls.Wpf.Common.Converters {
             double yellowBegin = width / 2;
             double sixth = width / 6;
 
-            if (actX < yellowBegin) return Color.FromRgb((Byte)0, (Byte)255, (Byte)0);
+            if (actX < yellowBegin) return Color.FromRgb(0, 255, 0);
 
-            if (actX < yellowBegin + sixth) return Color.FromRgb((Byte)228, (Byte)253, (Byte)80);
+            if (actX < yellowBegin + sixth) return Color.FromRgb(228, 253, 80);
 
-            if (actX < yellowBegin + sixth * 2) return Color.FromRgb((Byte)249, (Byte)182, (Byte)24);
+            if (actX < yellowBegin + sixth * 2) return Color.FromRgb(249, 182, 24);
 
-            return Color.FromRgb((Byte)255, (Byte)0, (Byte)0);
+            return Color.FromRgb(255, 0, 0);
         }
 
         /// <summary>
