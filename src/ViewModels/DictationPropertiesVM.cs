@@ -81,7 +81,7 @@ namespace SpExec.Controls.Wpf.Common.ViewModels {
             // Date and date-time properties with a null value are set to DateTime.MinValue before
             // reading, so the returned values are never null for those types. This changes the
             // stored values, not just the result.
-            var dateTimeProps = _properties.Where(p => p.PropertyDataType.Type == "DATETIME" || p.PropertyDataType.Type == "DATE").Select(p => p);
+            var dateTimeProps = _properties.Where(p => p.PropertyDataType.Type == "DATETIME" || p.PropertyDataType.Type == "DATE");
             foreach (var prop in dateTimeProps)
                 prop.Value = prop.Value ?? DateTime.MinValue;
 
