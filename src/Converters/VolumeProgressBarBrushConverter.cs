@@ -25,7 +25,7 @@ namespace SpExec.Controls.Wpf.Common.Converters {
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture) {
             Trace.LogEnter("VolumeProgressBarBrushConverter", "Convert");
 
-            Type TargetFloat = typeof(Double);
+            Type doubleType = typeof(Double);
 
             // Expects exactly five doubles: width, height, level in percent, gap between segments
             // and segment width. Anything else yields null, which leaves the binding without a
@@ -34,11 +34,11 @@ namespace SpExec.Controls.Wpf.Common.Converters {
 
                 (values[0] == null) || (values[1] == null) || (values[2] == null) || (values[3] == null) || (values[4] == null) ||
 
-                (!TargetFloat.IsAssignableFrom(values[0].GetType())) || (!TargetFloat.IsAssignableFrom(values[1].GetType())) ||
+                (!doubleType.IsAssignableFrom(values[0].GetType())) || (!doubleType.IsAssignableFrom(values[1].GetType())) ||
 
-                (!TargetFloat.IsAssignableFrom(values[2].GetType())) || (!TargetFloat.IsAssignableFrom(values[3].GetType())) ||
+                (!doubleType.IsAssignableFrom(values[2].GetType())) || (!doubleType.IsAssignableFrom(values[3].GetType())) ||
 
-                (!TargetFloat.IsAssignableFrom(values[4].GetType()))) {
+                (!doubleType.IsAssignableFrom(values[4].GetType()))) {
                 return null;
             }
 
